@@ -1,0 +1,121 @@
+// Stand-in of the Unity engine (not Unity's code): the built-in components, assets, UI and scene
+// manager that the game's scripts call. No physics, sound output or rendering: each keeps its state.
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Rigidbody : Component
+    {
+        public bool isKinematic;
+    }
+
+    public class Collision
+    {
+    }
+
+    public class Animator : Behaviour
+    {
+        /// <summary>
+        /// A stable hash of the name (FNV-1a), the same in every run.
+        /// </summary>
+        public static int StringToHash(string name)
+        {
+            uint hash = 2166136261;
+            foreach (char c in name)
+            {
+                hash = (hash ^ c) * 16777619;
+            }
+            return (int)hash;
+        }
+    }
+
+    public class AudioClip : Object
+    {
+    }
+
+    public class Sprite : Object
+    {
+    }
+
+    public class AudioSource : Behaviour
+    {
+        bool playing, paused;
+        public AudioClip clip;
+        public float volume = 1;
+
+        public bool isPlaying
+        {
+            get { return playing && !paused; }
+        }
+
+        public void Play()
+        {
+            playing = true;
+            paused = false;
+        }
+
+        public void Stop()
+        {
+            playing = paused = false;
+        }
+
+        public void Pause()
+        {
+            paused = playing;
+        }
+
+        public void UnPause()
+        {
+            paused = false;
+        }
+
+        public void PlayOneShot(AudioClip oneShot)
+        {
+            playing = true;
+        }
+    }
+
+    public class Camera : Behaviour
+    {
+        /// <summary>
+        /// The scene's first camera.
+        /// </summary>
+        public static Camera main
+        {
+            get { return Host.objects.Select(o => o.GetComponent<Camera>()).FirstOrDefault(c => c != null); }
+        }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    public class Image : Behaviour
+    {
+        public Sprite sprite;
+    }
+
+    public class Button : Behaviour
+    {
+        public Image image;
+    }
+
+    public class Text : Behaviour
+    {
+        public string text;
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public static class SceneManager
+    {
+        /// <summary>
+        /// Destroys every object not kept by DontDestroyOnLoad, runs the scene's builder, then
+        /// calls Awake on the new components.
+        /// </summary>
+        public static void LoadScene(int sceneBuildIndex)
+        {
+            Host.LoadScene(sceneBuildIndex);
+        }
+    }
+}
