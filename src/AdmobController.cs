@@ -9,8 +9,9 @@ public class AdmobController : MonoBehaviour {
 		
 	// Use this for initialization
 	private void Start () {
-        // Only the interstitial is requested at startup, so it has time to load before the first
-        // game over that can show it.
+        // The banner and the interstitial are requested at startup, so the interstitial has time to
+        // load before the first game over that can show it.
+        RequestBanner();
         RequestInterstitial();
 	}
 
