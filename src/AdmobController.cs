@@ -29,6 +29,10 @@ public class AdmobController : MonoBehaviour {
 	{
 		string adUnitId = "ca-app-pub-0000000000000000/0000000000";
 		Debug.Log("Add id: " + adUnitId);
+		// Destroy the previous interstitial before replacing it.
+		if (interstitial != null) {
+			interstitial.Destroy();
+		}
 		// Create an interstitial.
 		interstitial = new InterstitialAd(adUnitId);
 

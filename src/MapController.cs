@@ -112,6 +112,7 @@ public class MapController : MonoBehaviour {
             {
                 listMap[i].SetActive(false);
                 listMap.RemoveAt(i);
+                i--;
                 CreateObstacle();
             }
         }

@@ -26,21 +26,21 @@ public class PoolObject
         // inactive.
         listObjects.Add(PrefabObject);
     }
-    public GameObject CreateObject(Vector3 position, Quaternion rotation = new Quaternion())
+    public GameObject CreateObject(Vector3 position, Quaternion? rotation = null)
     {
         foreach (GameObject obj in listObjects)
         {
             if (obj.activeSelf == false)
             {
                 obj.transform.position = position;
-                obj.transform.rotation = rotation;
+                obj.transform.rotation = rotation ?? Quaternion.identity;
                 obj.SetActive(true);
                 return obj;
             }
         }
 
         // When every member is active, a new instance is added and the pool grows by one.
-        GameObject newObject = MonoBehaviour.Instantiate(PrefabObject, position, rotation) as GameObject;
+        GameObject newObject = MonoBehaviour.Instantiate(PrefabObject, position, rotation ?? Quaternion.identity) as GameObject;
         newObject.SetActive(true);
         listObjects.Add(newObject);
         return newObject;

@@ -18,7 +18,10 @@ public class SoundManager : Singleton<SoundManager> {
 
     protected override void Awake() {
         base.Awake();
-        Initialize();
+        // A duplicate has just been destroyed by base.Awake, its audio sources with it.
+        if (sharedInstance == this) {
+            Initialize();
+        }
     }
 
     //khởi tạo

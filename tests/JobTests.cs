@@ -210,6 +210,12 @@ public class JobTests
         Assert.True(Scene0.Ui.PanelGameStart.activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.True(first.SongAudioSource.isPlaying);
+
+        // With sound off stored, the duplicate that the reload makes must not touch its destroyed sources.
+        Run("sound", "home");
+        Assert.True(Scene0.Ui.PanelGameStart.activeSelf);
+        Assert.True(first.IsSoundOff);
+        Assert.False(first.SongAudioSource.isPlaying);
     }
 
     [Fact]

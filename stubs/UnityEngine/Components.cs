@@ -1,5 +1,6 @@
 // Stand-in of the Unity engine (not Unity's code): the built-in components, assets, UI and scene
 // manager that the game's scripts call. No physics, sound output or rendering: each keeps its state.
+using System;
 using System.Linq;
 
 namespace UnityEngine
@@ -43,6 +44,15 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
 
+        // A destroyed source refuses every call, as in Unity.
+        void Alive()
+        {
+            if (destroyed)
+            {
+                throw new MissingReferenceException(gameObject.name + "'s AudioSource was destroyed");
+            }
+        }
+
         public bool isPlaying
         {
             get { return playing && !paused; }
@@ -50,28 +60,40 @@ namespace UnityEngine
 
         public void Play()
         {
+            Alive();
             playing = true;
             paused = false;
         }
 
         public void Stop()
         {
+            Alive();
             playing = paused = false;
         }
 
         public void Pause()
         {
+            Alive();
             paused = playing;
         }
 
         public void UnPause()
         {
+            Alive();
             paused = false;
         }
 
         public void PlayOneShot(AudioClip oneShot)
         {
+            Alive();
             playing = true;
+        }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
         }
     }
 

@@ -74,6 +74,14 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("[Ads] interstitial " + adUnitId + " shown");
             loaded = false;
         }
+
+        /// <summary>
+        /// Releases the ad: IsLoaded is false from now on.
+        /// </summary>
+        public void Destroy()
+        {
+            loaded = false;
+        }
     }
 
     public class BannerView
