@@ -66,7 +66,7 @@ public class MapController : MonoBehaviour {
     {
         // WaitForSeconds uses scaled time, so with timeScale at 0 until the start button, the 5 s
         // count begins at game start.
-        yield return new WaitForSeconds(5);
+        yield return new WaitForSeconds(GameVariables.TIME_WAIT_ANIMATON_PLAYER);
         InitMap();
     }
 
@@ -86,13 +86,13 @@ public class MapController : MonoBehaviour {
 
             // Up obstacles spawn at y = 2 and down obstacles at y = 0, each 5 units behind the
             // current last one in z.
-            newObj = PoolObjectUp.CreateObject(new Vector3(0, 2, objectBack.position.z + 5));
+            newObj = PoolObjectUp.CreateObject(new Vector3(0, 2, objectBack.position.z + GameVariables.DISTANCE_OBSTACLE));
             newObj.transform.SetParent(ParentUp);
         }
         else
         {
 
-            newObj = PoolObjectDown.CreateObject(new Vector3(0, 0, objectBack.position.z + 5));
+            newObj = PoolObjectDown.CreateObject(new Vector3(0, 0, objectBack.position.z + GameVariables.DISTANCE_OBSTACLE));
             newObj.transform.SetParent(ParentDown);
         }
         listMap.Add(newObj);
@@ -126,7 +126,7 @@ public class MapController : MonoBehaviour {
     void BalanceSpeed()
     {
         Distance += Time.deltaTime * speedMap;
-        if (speedMap > 12)
+        if (speedMap > GameVariables.MAX_SPEED_MAP)
         {
             return;
         }

@@ -116,8 +116,7 @@ public class PlayerController : MonoBehaviour {
     public void ResetGame()
     {
         IsGameOver = false;
-        // The plane restarts at y = 4, the same height as POSITION_UP.
-        player.transform.localPosition = new Vector3(0, 4, -0.6f);
+        player.transform.localPosition = new Vector3(0, GameVariables.POSITION_UP, -0.6f);
         player.transform.localRotation = Quaternion.identity;
         rigidbodyPlayer.isKinematic = true;
         rigidbodyPlayer.isKinematic = false;
