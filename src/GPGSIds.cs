@@ -10,8 +10,7 @@
 public static class GPGSIds
 {
     /// <summary>
-    /// Edits here are lost on regeneration. LeaderboardImpl repeats the leaderboard id as a
-    /// literal, so both places must change together.
+    /// Edits here are lost on regeneration.
     /// </summary>
     public const string leaderboard_high_score = "LEADERBOARD_HIGH_SCORE_ID"; // <GPGSID>
     public const string achievement_2000_score = "ACHIEVEMENT_2000_SCORE_ID"; // <GPGSID>

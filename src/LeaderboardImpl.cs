@@ -61,12 +61,12 @@ public class LeaderboardImpl : MonoBehaviour
     {
         if (Social.localUser.authenticated)
         {
-            Social.ReportScore(score, "LEADERBOARD_HIGH_SCORE_ID", (bool success) => 
+            Social.ReportScore(score, GPGSIds.leaderboard_high_score, (bool success) => 
             {
                 if (success)
                 {
                    
-                    ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI("LEADERBOARD_HIGH_SCORE_ID");
+                    ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI(GPGSIds.leaderboard_high_score);
                 }
                 else
                 {

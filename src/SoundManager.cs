@@ -27,7 +27,7 @@ public class SoundManager : Singleton<SoundManager> {
     //khởi tạo
     void Initialize() {
         // A missing key reads as 0, so sound starts on; any positive stored value mutes.
-        if (PlayerPrefs.GetInt("IS_SOUND_OFF") > 0) {
+        if (PlayerPrefs.GetInt(PlayerPrefsVar.IS_SOUND_OFF) > 0) {
             isSoundOff = true;
             StopAllSound();
         }
